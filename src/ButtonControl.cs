@@ -164,7 +164,7 @@ namespace daltavik.Controls
             // Each image is first stretched from its full source size into an off-screen bitmap
             // the size of the client area, then copied to the screen. If the chosen image is null,
             // nothing is drawn and the transparent background shows.
-            Bitmap sb = new Bitmap(this.ClientRectangle.Width, this.ClientRectangle.Height, PixelFormat.Format64bppArgb);
+            Bitmap sb = new Bitmap(this.ClientRectangle.Width, this.ClientRectangle.Height, PixelFormat.Format32bppArgb);
             Graphics memgr = Graphics.FromImage(sb);
             //设置呈现模式（高品质）
             GLV.InterpolationMode = InterpolationMode.HighQualityBicubic;
@@ -363,7 +363,7 @@ namespace daltavik.Controls
 
         private void buttonText_Click(object sender, EventArgs e)
         {
-
+            this.OnClick(e);
         }
     }
 }
