@@ -46,7 +46,6 @@ namespace daltavik.Controls.Example
             ButtonControl button = new ButtonControl();
             button.Location = new Point(240, 20);
             button.Caption = "Switch set";
-            // The Caption setter does not centre the caption; a resize does.
             button.Size = new Size(140, 60);
             button.MouNormal = Solid(Color.SteelBlue);
             button.MouMouseOn = Solid(Color.LightSkyBlue);

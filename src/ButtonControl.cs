@@ -70,6 +70,7 @@ namespace daltavik.Controls
             {
                 _SetCaption = value;
                 buttonText.Text = _SetCaption;
+                ButtonControl_Resize(this, EventArgs.Empty);
             }
         }
         public Bitmap MouNormal
@@ -145,8 +146,7 @@ namespace daltavik.Controls
         public ButtonControl()
         {
             InitializeComponent();
-            // Centres the label once here; the Caption setter does not re-centre it, only Resize
-            // does.
+            // Centres the label here; the Caption setter and Resize centre it again.
             buttonText.Top = (this.Height - buttonText.Height) / 2;
             buttonText.Left = (this.Width - buttonText.Width) / 2;
             ButtonState = "Normal";
@@ -305,6 +305,9 @@ namespace daltavik.Controls
         {
             if (this.Enabled)
             {
+                // Both codes leave the disabled state 5, whichever set was shown when disabled.
+                MouseEn = 1;
+                MouseEnChange = 1;
                 // Unlike Paint, only the exact string "Normal" selects the first set here; null
                 // goes to the second.
                 if (ButtonState == "Normal")

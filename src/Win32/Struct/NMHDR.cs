@@ -11,14 +11,14 @@ namespace daltavik.Controls.Win32.Struct
     {
         internal IntPtr hwndFrom;
 
-        internal int idFrom;
+        internal IntPtr idFrom;
 
         internal int code;
 
         internal NMHDR(int flag)
         {
             hwndFrom = IntPtr.Zero;
-            idFrom = 0;
+            idFrom = IntPtr.Zero;
             code = 0;
         }
     }
