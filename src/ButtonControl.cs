@@ -160,18 +160,18 @@ namespace daltavik.Controls
         }
         private void ButtonControl_Paint(object sender, PaintEventArgs e)
         {
-            Graphics GLV = e.Graphics;
+            Graphics screen = e.Graphics;
             // Each image is first stretched from its full source size into an off-screen bitmap
             // the size of the client area, then copied to the screen. If the chosen image is null,
             // nothing is drawn and the transparent background shows.
-            Bitmap sb = new Bitmap(this.ClientRectangle.Width, this.ClientRectangle.Height, PixelFormat.Format32bppArgb);
-            Graphics memgr = Graphics.FromImage(sb);
+            Bitmap offScreen = new Bitmap(this.ClientRectangle.Width, this.ClientRectangle.Height, PixelFormat.Format32bppArgb);
+            Graphics memgr = Graphics.FromImage(offScreen);
             //设置呈现模式（高品质）
-            GLV.InterpolationMode = InterpolationMode.HighQualityBicubic;
-            GLV.SmoothingMode = SmoothingMode.HighQuality;
-            GLV.CompositingMode = CompositingMode.SourceOver;
-            GLV.CompositingQuality = CompositingQuality.HighQuality;
-            GLV.PixelOffsetMode = PixelOffsetMode.HighQuality;
+            screen.InterpolationMode = InterpolationMode.HighQualityBicubic;
+            screen.SmoothingMode = SmoothingMode.HighQuality;
+            screen.CompositingMode = CompositingMode.SourceOver;
+            screen.CompositingQuality = CompositingQuality.HighQuality;
+            screen.PixelOffsetMode = PixelOffsetMode.HighQuality;
 
             memgr.SmoothingMode = SmoothingMode.HighQuality;
 
@@ -192,22 +192,22 @@ namespace daltavik.Controls
                             if (RBtnBmp.Normal != null)
                             {
                                 memgr.DrawImage(RBtnBmp.Normal, new Rectangle(0, 0, this.Width, this.Height), new Rectangle(0, 0, RBtnBmp.Normal.Width, RBtnBmp.Normal.Height), GraphicsUnit.Pixel);
-                                GLV.DrawImage(sb, 0, 0);
-                                GLV.ResetTransform();
+                                screen.DrawImage(offScreen, 0, 0);
+                                screen.ResetTransform();
                             }
                             break;
                         case 2:
                             if (RBtnBmp.MouseDown != null)
                             {
                                 memgr.DrawImage(RBtnBmp.MouseDown, new Rectangle(0, 0, this.Width, this.Height), new Rectangle(0, 0, RBtnBmp.MouseDown.Width, RBtnBmp.MouseDown.Height), GraphicsUnit.Pixel);
-                                GLV.DrawImage(sb, 0, 0);
+                                screen.DrawImage(offScreen, 0, 0);
                             }
                             break;
                         case 4:
                             if (RBtnBmp.MouseOn != null)
                             {
                                 memgr.DrawImage(RBtnBmp.MouseOn, new Rectangle(0, 0, this.Width, this.Height), new Rectangle(0, 0, RBtnBmp.MouseOn.Width, RBtnBmp.MouseOn.Height), GraphicsUnit.Pixel);
-                                GLV.DrawImage(sb, 0, 0);
+                                screen.DrawImage(offScreen, 0, 0);
                             }
                             break;
                     }
@@ -221,21 +221,21 @@ namespace daltavik.Controls
                             if (RBtnBmpChange.Normal != null)
                             {
                                 memgr.DrawImage(RBtnBmpChange.Normal, new Rectangle(0, 0, this.Width, this.Height), new Rectangle(0, 0, RBtnBmpChange.Normal.Width, RBtnBmpChange.Normal.Height), GraphicsUnit.Pixel);
-                                GLV.DrawImage(sb, 0, 0);
+                                screen.DrawImage(offScreen, 0, 0);
                             }
                             break;
                         case 2:
                             if (RBtnBmpChange.MouseDown != null)
                             {
                                 memgr.DrawImage(RBtnBmpChange.MouseDown, new Rectangle(0, 0, this.Width, this.Height), new Rectangle(0, 0, RBtnBmpChange.MouseDown.Width, RBtnBmpChange.MouseDown.Height), GraphicsUnit.Pixel);
-                                GLV.DrawImage(sb, 0, 0);
+                                screen.DrawImage(offScreen, 0, 0);
                             }
                             break;
                         case 4:
                             if (RBtnBmpChange.MouseOn != null)
                             {
                                 memgr.DrawImage(RBtnBmpChange.MouseOn, new Rectangle(0, 0, this.Width, this.Height), new Rectangle(0, 0, RBtnBmpChange.MouseOn.Width, RBtnBmpChange.MouseOn.Height), GraphicsUnit.Pixel);
-                                GLV.DrawImage(sb, 0, 0);
+                                screen.DrawImage(offScreen, 0, 0);
                             }
                             break;
                     }
@@ -249,7 +249,7 @@ namespace daltavik.Controls
                     if (RBtnBmp.Disabled != null)
                     {
                         memgr.DrawImage(RBtnBmp.Disabled, new Rectangle(0, 0, this.Width, this.Height), new Rectangle(0, 0, RBtnBmp.Disabled.Width, RBtnBmp.Disabled.Height), GraphicsUnit.Pixel);
-                        GLV.DrawImage(sb, 0, 0);
+                        screen.DrawImage(offScreen, 0, 0);
                     }
                 }
                 else
@@ -257,14 +257,14 @@ namespace daltavik.Controls
                     if (RBtnBmpChange.Disabled != null)
                     {
                         memgr.DrawImage(RBtnBmpChange.Disabled, new Rectangle(0, 0, this.Width, this.Height), new Rectangle(0, 0, RBtnBmpChange.Disabled.Width, RBtnBmpChange.Disabled.Height), GraphicsUnit.Pixel);
-                        GLV.DrawImage(sb, 0, 0);
+                        screen.DrawImage(offScreen, 0, 0);
                     }
 
 
                 }
             }
             memgr.Dispose();//释放GDI内存
-            sb.Dispose();
+            offScreen.Dispose();
 
 
         }
