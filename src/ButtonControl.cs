@@ -314,7 +314,6 @@ namespace daltavik.Controls
                 {
                     if (RBtnBmp.Normal != null)
                     {
-                        MouseEn = 1;
                         this.Refresh();
                     }
                 }
@@ -322,7 +321,6 @@ namespace daltavik.Controls
                 {
                     if (RBtnBmpChange.Normal != null)
                     {
-                        MouseEnChange = 1;
                         this.Refresh();
                     }
                 }
